@@ -1,0 +1,100 @@
+using UnityEngine;
+
+/// <summary>
+/// Magic that lights pairs of particle systems in score bands; particleCount 7 sets the stage
+/// length used by Circle.
+/// </summary>
+public class Blood : Magic 
+{
+	protected override void Awake()
+	{
+		base.Awake ();
+		// Starts hidden; enabled only when chosen.
+		gameObject.SetActive (false);
+	}
+
+	protected override void OnEnable()
+	{
+		base.OnEnable ();
+		// Set after base.OnEnable, so this value overrides whatever the base sets.
+		particleCount = 7;
+	}
+		
+	public override void OnOwnScoreChange (int _score) 
+	{
+		AudioManager.Instance.PlayEffect ("Touch_2", 1f);
+
+		// Bands below 100 each light new systems and feed them the score; at 100 and above nothing
+		// new lights.
+		if (_score < 8) 
+		{
+			particleList [0].gameObject.SetActive (true);
+			particleList [1].gameObject.SetActive (true);
+
+			particleList [0].Play ();
+			particleList [1].Play ();
+
+			particleList [0].GetComponent<ParticleIncrease> ().Increase (_score);
+			particleList [1].GetComponent<ParticleIncrease> ().Increase (_score);
+		}
+		else if (_score < 15) 
+		{
+			particleList [2].gameObject.SetActive (true);
+			particleList [3].gameObject.SetActive (true);
+
+			particleList [2].Play ();
+			particleList [3].Play ();
+
+			particleList [2].GetComponent<ParticleIncrease> ().Increase (_score);
+			particleList [3].GetComponent<ParticleIncrease> ().Increase (_score);
+		}
+		else if (_score < 30) 
+		{
+			particleList [4].gameObject.SetActive (true);
+			particleList [4].Play ();
+
+			particleList [5].gameObject.SetActive (true);
+			particleList [5].Play ();
+
+			particleList [4].GetComponent<ParticleIncrease> ().Increase (_score);
+			particleList [5].GetComponent<ParticleIncrease> ().Increase (_score);
+		}
+		else if (_score < 45) 
+		{
+			particleList [6].gameObject.SetActive (true);
+			particleList [6].Play ();
+
+			particleList [7].gameObject.SetActive (true);
+			particleList [7].Play ();
+
+			particleList [6].GetComponent<ParticleIncrease> ().Increase (_score);
+			particleList [7].GetComponent<ParticleIncrease> ().Increase (_score);
+		}
+		else if (_score < 60) 
+		{
+			// This band uses a single system, index 8.
+			particleList [8].gameObject.SetActive (true);
+			particleList [8].Play ();
+
+			particleList [8].GetComponent<ParticleIncrease> ().Increase (_score);
+		}
+		else if (_score < 85) 
+		{
+			particleList [9].gameObject.SetActive (true);
+			particleList [9].Play ();
+
+			particleList [10].gameObject.SetActive (true);
+			particleList [10].Play ();
+
+			particleList [9].GetComponent<ParticleIncrease> ().Increase (_score);
+			particleList [10].GetComponent<ParticleIncrease> ().Increase (_score);
+		}
+		else if (_score < 100) 
+		{
+			particleList [11].gameObject.SetActive (true);
+			particleList [11].Play ();
+
+			particleList [11].GetComponent<ParticleIncrease> ().Increase (_score);
+		}
+	}
+}
