@@ -1,0 +1,6 @@
+/// <summary>
+/// CheckBar holds a field of this type and nothing reads a value from it.
+/// </summary>
+public enum CheckState
+{
+}
