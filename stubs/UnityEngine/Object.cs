@@ -45,7 +45,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if ((field.Attributes & FieldAttributes.NotSerialized) == 0)
+					if (field.IsDefined (typeof(System.NonSerializedAttribute), false) == false)
 						field.SetValue(_copy, Remap(field.GetValue(_source), _copies));
 				}
 			}
