@@ -47,8 +47,8 @@ public class CheckPoint : MonoBehaviour {
 
 		if (_turn == true) 
 		{
-			curCheckPoint.ownSpriteRenderer.sprite = sprite_checkpoint;
-			oldCheckPoint.ownSpriteRenderer.sprite = sprite_checkpoint;
+			curCheckPoint.ownSpriteRenderer.sprite = sprite_turnpoint;
+			oldCheckPoint.ownSpriteRenderer.sprite = sprite_turnpoint;
 		}
 		else if(_turn == false)
 		{

@@ -31,8 +31,7 @@ public class Rock : Magic {
             particleList[0].GetComponent<ParticleIncrease>().Increase(_score);
             particleList[1].GetComponent<ParticleIncrease>().Increase(_score);
         }
-
-        if(_score < 15)
+        else if(_score < 15)
         {
             particleList[2].gameObject.SetActive(true);
             particleList[3].gameObject.SetActive(true);
@@ -43,8 +42,7 @@ public class Rock : Magic {
             particleList[2].GetComponent<ParticleIncrease>().Increase(_score);
             particleList[3].GetComponent<ParticleIncrease>().Increase(_score);
         }
-
-        if(_score < 30)
+        else if(_score < 30)
         {
             particleList[4].gameObject.SetActive(true);
 
@@ -52,8 +50,7 @@ public class Rock : Magic {
 
             particleList[4].GetComponent<ParticleIncrease>().Increase(_score);
         }
-
-        if(_score < 40)
+        else if(_score < 40)
         {
             particleList[5].gameObject.SetActive(true);
             particleList[6].gameObject.SetActive(true);

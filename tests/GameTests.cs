@@ -122,12 +122,19 @@ public class GameTests
 	}
 
 	[Fact]
-	public void CheckPointCreatorRefusesABatchWhileOneIsLiveAndPoolsACheckPointOnce()
+	public void CheckPointCreatorMarksTheTurnRefusesABatchWhileOneIsLiveAndPoolsACheckPointOnce()
 	{
 		Start ("Fire");
 		CheckPointCreator creator = CheckPointCreator.Instance;
 		creator.Activate (-1, 3, 100f);
 		Assert.Equal (3, Live);
+		for (int i = 0; i < 3; i++) 
+		{
+			CheckPoint batched = creator.checkPointList [i];
+			Sprite sprite = i == 2 ? batched.sprite_turnpoint : batched.sprite_checkpoint;
+			Assert.Same (sprite, batched.curCheckPoint.ownSpriteRenderer.sprite);
+			Assert.Same (sprite, batched.oldCheckPoint.ownSpriteRenderer.sprite);
+		}
 		creator.Activate (1, 2, -100f);
 		Assert.Equal (3, Live);
 
