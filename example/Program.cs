@@ -53,16 +53,11 @@ public static class Program
 		CheckPointCreator checkPointCreator = CheckPointCreator.Instance;
 		AudioClip sound = AudioManager.Instance.ownAudioSource.lastClip;
 
-		List<int> layers = new List<int> ();
-		for (int i = 0; i < gameManager.curMagic.particleList.Count; i++) 
-		{
-			if (gameManager.curMagic.particleList[i].gameObject.activeInHierarchy)
-				layers.Add (i);
-		}
+		List<int> layers = Scenes.LitLayers (gameManager.curMagic);
 
 		return string.Format (CultureInfo.InvariantCulture, "t={0:F2} state={1} score={2} money={3} text={4} ring={5} live={6} bar={7} layers={8} sound={9}",
 			Time.time, gameManager.CurGameState, gameManager.Score, DataManager.Instance.Money, Scenes.uiManager.moneyText.text,
-			(int)checkPointCreator.outerCircleTransform.localEulerAngles.z, checkPointCreator.checkPointList.FindAll (_checkPoint => _checkPoint.isCollide).Count,
+			(int)checkPointCreator.outerCircleTransform.localEulerAngles.z, Scenes.LiveCheckPoints (),
 			gameManager.checkBar.isChecked ? "locked" : "free", layers.Count > 0 ? string.Join (",", layers) : "-", sound == null ? "-" : sound.name);
 	}
 }

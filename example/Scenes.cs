@@ -20,6 +20,28 @@ public static class Scenes
 	}
 
 	/// <summary>
+	/// The checkpoints on the ring that the bar can still catch.
+	/// </summary>
+	public static int LiveCheckPoints()
+	{
+		return CheckPointCreator.Instance.checkPointList.FindAll (_checkPoint => _checkPoint.isCollide).Count;
+	}
+
+	/// <summary>
+	/// The indices of the magic's layers that are lit.
+	/// </summary>
+	public static List<int> LitLayers(Magic _magic)
+	{
+		List<int> lit = new List<int> ();
+		for (int i = 0; i < _magic.particleList.Count; i++) 
+		{
+			if (_magic.particleList [i].gameObject.activeInHierarchy)
+				lit.Add (i);
+		}
+		return lit;
+	}
+
+	/// <summary>
 	/// In this order, so that GameManager wakes before the objects that subscribe to it.
 	/// </summary>
 	static void BuildGame(string _magic)

@@ -15,7 +15,7 @@ public class GameTests
 
 	static int Live
 	{
-		get { return CheckPointCreator.Instance.checkPointList.FindAll (_checkPoint => _checkPoint.isCollide).Count; }
+		get { return Scenes.LiveCheckPoints (); }
 	}
 
 	internal static void Start(string _magic)

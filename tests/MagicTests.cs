@@ -1,19 +1,7 @@
-using System.Collections.Generic;
 using Xunit;
 
 public class MagicTests
 {
-	static List<int> Lit(Magic _magic)
-	{
-		List<int> lit = new List<int> ();
-		for (int i = 0; i < _magic.particleList.Count; i++) 
-		{
-			if (_magic.particleList [i].gameObject.activeInHierarchy)
-				lit.Add (i);
-		}
-		return lit;
-	}
-
 	/// <summary>
 	/// Once started, a score in a band lights and scales that band's layers (those from bandStart
 	/// up) beside the starting ones and no others; a score past the last band lights nothing new.
@@ -37,7 +25,7 @@ public class MagicTests
 		Magic magic = GameManager.Instance.curMagic;
 
 		magic.OwnScore = _score;
-		Assert.Equal (_lit, Lit (magic));
+		Assert.Equal (_lit, Scenes.LitLayers (magic));
 		// The example's layers scale maxParticles by 3 a point; CombineMagic's parents take half the score.
 		int scaled = magic is CombineMagic ? _score / 2 : _score;
 		foreach (int layer in _lit)
@@ -47,6 +35,6 @@ public class MagicTests
 		}
 
 		magic.OwnScore = _pastLastBand;
-		Assert.Equal (_lit, Lit (magic));
+		Assert.Equal (_lit, Scenes.LitLayers (magic));
 	}
 }
