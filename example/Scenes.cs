@@ -91,7 +91,7 @@ public static class Scenes
 		circle.innerCircleSpriteRenderer = innerCircle;
 		circle.outerCircleTransform = outerCircle.transform;
 		circle.innerCircleTransform = innerCircle.transform;
-		circle.targetSpeed = 0f;
+		circle.targetSpeed = 150f;
 		checkBar.circle = circle;
 
 		gameManager.curMagic = MakeMagic (_magic);

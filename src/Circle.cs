@@ -313,10 +313,10 @@ public class Circle : MonoBehaviour
 		{
 			if (CurState == State.eStay) 
 			{
-				// In eStay speed keeps falling, and the exact float equality is rarely met.
+				// In eStay the ring slows down and stops once its speed falls to 0.01 or below.
 				curSpeed = curSpeed - targetSpeed * Time.deltaTime;
 
-				if (Mathf.Abs (curSpeed) == 0.01f) 
+				if (curSpeed <= 0.01f) 
 				{
 					curSpeed = 0f;
 					turnDirection = new Vector3 (0f, 0f, 0f);

@@ -58,15 +58,15 @@ public static class Debug
     }
 
     [Conditional("ENABLE_LOG")]
-    public static void DrawLine(Vector3 start, Vector3 end, Color color = new Color(), float duration = 0.0f, bool depthTest = true)
+    public static void DrawLine(Vector3 start, Vector3 end, Color? color = null, float duration = 0.0f, bool depthTest = true)
     {
-        UnityEngine.Debug.DrawLine(start, end, color, duration, depthTest);
+        UnityEngine.Debug.DrawLine(start, end, color ?? new Color(1f, 1f, 1f, 1f), duration, depthTest);
     }
 
     [Conditional("ENABLE_LOG")]
-    public static void DrawRay(Vector3 start, Vector3 dir, Color color = new Color(), float duration = 0.0f, bool depthTest = true)
+    public static void DrawRay(Vector3 start, Vector3 dir, Color? color = null, float duration = 0.0f, bool depthTest = true)
     {
-        UnityEngine.Debug.DrawRay(start, dir, color, duration, depthTest);
+        UnityEngine.Debug.DrawRay(start, dir, color ?? new Color(1f, 1f, 1f, 1f), duration, depthTest);
     }
 
     /// <summary>

@@ -57,8 +57,17 @@ public class GameTests
 	{
 		Start ("Fire");
 		Assert.Equal (GameState.eStandBy, Game.CurGameState);
+		Wait (3f);
 		Tap ();
 		Assert.Equal (GameState.eGame, Game.CurGameState);
+
+		// The ring held still on the title screen, so its first turn starts from rest, the way it turns.
+		Circle circle = Game.checkBar.circle;
+		Assert.True (WaitUntil (() => circle.CurState != Circle.State.eStay, 2f));
+		float angle = circle.outerCircleTransform.localEulerAngles.z;
+		Wait (0.1f);
+		float turned = (circle.outerCircleTransform.localEulerAngles.z - angle + 540f) % 360f - 180f;
+		Assert.InRange (circle.CurState == Circle.State.eTurnRight ? -turned : turned, 0f, 2f);
 
 		Assert.True (WaitUntil (() => Game.checkBar.isChecked, 10f));
 		Assert.Equal (1, Live);
