@@ -61,7 +61,7 @@ public class GameTests
 		Tap ();
 		Assert.Equal (GameState.eGame, Game.CurGameState);
 
-		// The ring held still on the title screen, so its first turn starts from rest, the way it turns.
+		// The ring held still on the title screen, so its first turn starts slowly from rest in the turn's direction.
 		Circle circle = Game.checkBar.circle;
 		Assert.True (WaitUntil (() => circle.CurState != Circle.State.eStay, 2f));
 		float angle = circle.outerCircleTransform.localEulerAngles.z;
