@@ -79,13 +79,10 @@ public class CheckPointCreator : MonoBehaviour
 
 	public void DeactivateAll()
 	{
-		// Same list instance, not a copy; Deactivate removes entries only after a fade, so
-		// indexing stays valid during this loop.
-		List<CheckPoint> checkedPointList = checkPointList;
-
-		for(int i = 0; i < checkedPointList.Count; i++)
+		// Deactivate removes entries only after a fade, so indexing stays valid during this loop.
+		for(int i = 0; i < checkPointList.Count; i++)
 		{
-			checkedPointList [i].Deactivate ();
+			checkPointList [i].Deactivate ();
 		}
 	}
 
