@@ -29,7 +29,7 @@ public class CheckPoint : MonoBehaviour {
 	}
 	void OnEnable()
 	{
-		curCheckPoint.ownSpriteRenderer.color = new Color(1f, 1f, 1f, 1f);
+		curCheckPoint.ownSpriteRenderer.color = Color.white;
 		oldCheckPoint.ownSpriteRenderer.color = new Color (1f, 1f, 1f, 0f);
 
 		ownTransform.localEulerAngles = Vector3.zero;
@@ -82,7 +82,7 @@ public class CheckPoint : MonoBehaviour {
 		CheckPointCreator.Instance.count -= 1;
 
 		curCheckPoint.ownSpriteRenderer.color = new Color (1f, 1f, 1f, 0f);
-		oldCheckPoint.ownSpriteRenderer.color = new Color (1f, 1f, 1f, 1f);
+		oldCheckPoint.ownSpriteRenderer.color = Color.white;
 
 		oldCheckPoint.ownSpriteRenderer.DOFade (0f, 0.1f).SetEase (Ease.InOutQuad).OnComplete (
 			()=>

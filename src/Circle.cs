@@ -305,7 +305,7 @@ public class Circle : MonoBehaviour
 	IEnumerator TurnUpdate()
 	{
 		yield return new WaitForSeconds (1f);
-		turnDirection = new Vector3 (0f, 0f, 0f);
+		turnDirection = Vector3.zero;
 
 		curSpeed = 0f;
 
@@ -319,7 +319,7 @@ public class Circle : MonoBehaviour
 				if (curSpeed <= 0.01f) 
 				{
 					curSpeed = 0f;
-					turnDirection = new Vector3 (0f, 0f, 0f);
+					turnDirection = Vector3.zero;
 				}
 			} 
 			else if(CurState == State.eTurnRight) 

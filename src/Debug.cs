@@ -60,13 +60,13 @@ public static class Debug
     [Conditional("ENABLE_LOG")]
     public static void DrawLine(Vector3 start, Vector3 end, Color? color = null, float duration = 0.0f, bool depthTest = true)
     {
-        UnityEngine.Debug.DrawLine(start, end, color ?? new Color(1f, 1f, 1f, 1f), duration, depthTest);
+        UnityEngine.Debug.DrawLine(start, end, color ?? Color.white, duration, depthTest);
     }
 
     [Conditional("ENABLE_LOG")]
     public static void DrawRay(Vector3 start, Vector3 dir, Color? color = null, float duration = 0.0f, bool depthTest = true)
     {
-        UnityEngine.Debug.DrawRay(start, dir, color ?? new Color(1f, 1f, 1f, 1f), duration, depthTest);
+        UnityEngine.Debug.DrawRay(start, dir, color ?? Color.white, duration, depthTest);
     }
 
     /// <summary>

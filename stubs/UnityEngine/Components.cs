@@ -8,7 +8,7 @@ namespace UnityEngine
 
 	public class SpriteRenderer : Component
 	{
-		public Color color = new Color(1f, 1f, 1f, 1f);
+		public Color color = Color.white;
 		public Sprite sprite;
 	}
 

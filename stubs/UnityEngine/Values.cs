@@ -76,6 +76,7 @@ namespace UnityEngine
 		public float a;
 
 		public static readonly Color red = new Color(1f, 0f, 0f, 1f);
+		public static readonly Color white = new Color(1f, 1f, 1f, 1f);
 
 		public Color(float _r, float _g, float _b, float _a)
 		{
