@@ -35,7 +35,7 @@ public class CheckBar : MonoBehaviour
 				if (CheckPointCreator.Instance.checkPointList [i].isCollide == false)
 					continue;
 
-				float distance = Vector2.Distance (ownTransform.position, CheckPointCreator.Instance.checkPointList [i].GetComponent<Transform>().position);
+				float distance = Vector2.Distance (ownTransform.position, CheckPointCreator.Instance.checkPointList [i].transform.position);
 
 				// 0.7 is the catch radius; the same threshold below decides when a locked
 				// checkpoint has escaped.
@@ -52,7 +52,7 @@ public class CheckBar : MonoBehaviour
 		}
 		else
 		{
-			float distance = Vector2.Distance (ownTransform.position, targetCheckPoint.GetComponent<Transform>().position);
+			float distance = Vector2.Distance (ownTransform.position, targetCheckPoint.transform.position);
 
 			if (distance > 0.7f) 
 			{

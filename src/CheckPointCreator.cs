@@ -29,7 +29,7 @@ public class CheckPointCreator : MonoBehaviour
 		for (int i = 0; i < 10; i++) 
 		{
 			CheckPoint checkPoint = Instantiate (prCheckPoint);
-			checkPoint.GetComponent<Transform>().SetParent (outerCircleTransform);
+			checkPoint.transform.SetParent (outerCircleTransform);
 			checkPoint.name = "CheckPoint_" + i;
 			checkPoint.gameObject.SetActive (false);
 

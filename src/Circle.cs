@@ -191,7 +191,7 @@ public class Circle : MonoBehaviour
 
 		DataManager.Instance.Money += 1;
 
-		moneyParticleCreator.Activate (checkBar.GetComponent<Transform>().position, Color.red);
+		moneyParticleCreator.Activate (checkBar.transform.position, Color.red);
 
 		// Swaps the touched sprites back after 0.2 s.
 		Invoke ("RestoreSprite", 0.2f);

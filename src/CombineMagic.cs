@@ -23,7 +23,7 @@ public class CombineMagic : Magic
 		{
 			// Stacks systems in depth, 2 units apart from z 15 downward, so later ones draw in
 			// front.
-			particleList [i].GetComponent<Transform>().localPosition = new Vector3 (0f, 0f, 15f - i * 2f);
+			particleList [i].transform.localPosition = new Vector3 (0f, 0f, 15f - i * 2f);
 		}
 	}
 		
@@ -39,11 +39,11 @@ public class CombineMagic : Magic
 			particleList [0].gameObject.SetActive (true);
 			particleList [0].Play ();
 
-			for (int i = 0; i < particleList [0].GetComponent<Transform>().childCount; i++) 
+			for (int i = 0; i < particleList [0].transform.childCount; i++) 
 			{
-				particleList [0].GetComponent<Transform>().GetChild (i).gameObject.SetActive (true);
-				particleList [0].GetComponent<Transform>().GetChild (i).GetComponent<ParticleSystem> ().Play ();
-				particleList [0].GetComponent<Transform>().GetChild (i).GetComponent<ParticleIncrease> ().Increase (_score);
+				particleList [0].transform.GetChild (i).gameObject.SetActive (true);
+				particleList [0].transform.GetChild (i).GetComponent<ParticleSystem> ().Play ();
+				particleList [0].transform.GetChild (i).GetComponent<ParticleIncrease> ().Increase (_score);
 			}
 
 			particleList [0].GetComponent<ParticleIncrease> ().Increase (_score / 2);
@@ -64,11 +64,11 @@ public class CombineMagic : Magic
 			particleList [targetIndex].gameObject.SetActive (true);
 			particleList [targetIndex].Play ();
 
-			for (int j = 0; j < particleList [targetIndex].GetComponent<Transform>().childCount; j++) 
+			for (int j = 0; j < particleList [targetIndex].transform.childCount; j++) 
 			{
-				particleList [targetIndex].GetComponent<Transform>().GetChild (j).gameObject.SetActive (true);
-				particleList [targetIndex].GetComponent<Transform>().GetChild (j).GetComponent<ParticleSystem> ().Play ();
-				particleList [targetIndex].GetComponent<Transform>().GetChild (j).GetComponent<ParticleIncrease> ().Increase (_score);
+				particleList [targetIndex].transform.GetChild (j).gameObject.SetActive (true);
+				particleList [targetIndex].transform.GetChild (j).GetComponent<ParticleSystem> ().Play ();
+				particleList [targetIndex].transform.GetChild (j).GetComponent<ParticleIncrease> ().Increase (_score);
 			}
 
 			// The parent receives half the score its children receive.
